@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using Expression.Blend.SampleData.CardImages;
+using FightsLandlordApp.Models;
+using System.Collections.ObjectModel;
+using System.Windows.Browser;
+using FightsLandlordApp.ViewModel;
+
+namespace FightsLandlordApp
+{
+    public partial class MainPage : UserControl
+    {
+        private IList<FightsLandlordApp.Models.Player> players;
+       
+
+        #region Image Source
+        ImageSource ClubsImage;
+        ImageSource HeartsImage;
+        ImageSource SpadesImage;
+        ImageSource DiamondsKImage;
+        ImageSource BringImage;
+        ImageSource SummerImage;
+        ImageSource AutumnImage;
+        ImageSource WinterImage;
+        ImageSource RedJokerText;
+        ImageSource BlackJokerText;
+        ImageSource RedJokerImage;
+        ImageSource BlackJokerImage;
+        #endregion
+        #region Champion
+
+        CardsGame game;
+        #endregion
+        public MainPage()
+        {
+            InitializeComponent();
+
+            // Loading the images also deals the cards and seats the players, which writes to named
+            // controls, so InitializeComponent must run first.
+            InitailiztionImages();
+
+            this.DataContext = this;
+            
+        }
+        private void InitailiztionImages()
+        {
+            //Initalized CardsImages
+            CardImages cardImages = Application.Current.Resources["CardImages"] as CardImages;
+            Expression.Blend.SampleData.CardImages.ItemCollection Collection = cardImages.Collection;
+
+            // Slots 0 to 7 and 18 to 21 of the CardImages resource are card artwork. Slots 8 to 17
+            // are the avatars DesksGame reads, so the resource order must stay fixed.
+            ClubsImage = Collection[0].image;
+            HeartsImage = Collection[1].image;
+            SpadesImage = Collection[2].image;
+            DiamondsKImage = Collection[3].image;
+            BringImage = Collection[4].image;
+            SummerImage = Collection[5].image;
+            AutumnImage = Collection[6].image;
+            WinterImage = Collection[7].image;
+            BlackJokerText = Collection[18].image;
+            RedJokerText = Collection[19].image;
+            BlackJokerImage = Collection[20].image;
+            RedJokerImage = Collection[21].image;
+
+            this.InitializationCards();
+        }
+        private void InitializationCards()
+        {
+            CardsGame gameTable = new CardsGame();
+            // DealCard hands cards to the first three entries of DesksGame.Players, so at least
+            // three players must already be seated.
+            gameTable.DealCard();
+           
+            DealCardViewModel dealCardsViewmodelSource = Application.Current.Resources["DealCardViewModelDataSource"] as DealCardViewModel;
+            dealCardsViewmodelSource.TotalCards = gameTable.TotalCards;
+            this.DispenseToPlayer();
+           
+        }
+
+        private void DispenseToPlayer()
+        {
+
+            players = DesksGame.Players;
+
+            Player[] selfPlayer = GetCurrentPlayers();
+            //Set Players
+            bottomImage.Source = selfPlayer[0].PlayerPhoto;
+            bottomName.Text = selfPlayer[0].PlayerName;
+            leftImage.Source = selfPlayer[1].PlayerPhoto;
+            leftName.Text = selfPlayer[1].PlayerName;
+            rightImage.Source = selfPlayer[2].PlayerPhoto;
+            rightName.Text = selfPlayer[2].PlayerName;
+        }
+
+        /// <summary>
+        /// Slot 0 is the local player, found by matching PlayerID against the "Name" cookie. The
+        /// other players fill slot 1 and then slot 2. Slot 0 stays null when no ID matches,
+        /// including when the cookie is absent.
+        /// </summary>
+        private Player[] GetCurrentPlayers()
+        {
+            Player[] result = new Player[3];
+
+            string cookies = HtmlPage.Document.Cookies;
+            string[] info = cookies.Split(';');
+            string peopleinfo = string.Empty;
+            foreach (string s in info)
+            {
+                // Pairs after the first are separated by "; ", hence TrimStart. If several pairs
+                // match, the last one wins.
+                if (s.TrimStart().StartsWith("Name"))
+                {
+                    peopleinfo = s.Split('=')[1];
+                }
+            }
+            foreach (Player player in players)
+            {
+                // SetCookie writes guid.ToString(), so the default Guid string format on both
+                // sides keeps this comparison valid.
+                if (player.PlayerID.ToString() == peopleinfo.Trim())
+                {
+                    result[0] = player;
+                }
+                else if (result[1] == null)
+                    result[1] = player;
+                else
+                    result[2] = player;
+
+            }
+            return result;
+        }
+
+        private void snatch_Click(object sender, RoutedEventArgs e)
+        {
+        }
+    }
+}
