@@ -79,6 +79,12 @@ namespace FightsLandlordApp
            
             DealCardViewModel dealCardsViewmodelSource = Application.Current.Resources["DealCardViewModelDataSource"] as DealCardViewModel;
             dealCardsViewmodelSource.TotalCards = gameTable.TotalCards;
+            // Each view takes totalCards as its source on its first read, so the docks read them
+            // here, after TotalCards is set. Slots 1 and 2 of DispenseToPlayer sit left and right.
+            bottomDock.ItemsSource = dealCardsViewmodelSource.CurrentPlayerView;
+            leftDock.ItemsSource = dealCardsViewmodelSource.SecondPlayerView;
+            rightDock.ItemsSource = dealCardsViewmodelSource.ThirdPlayerView;
+            remainDock.ItemsSource = dealCardsViewmodelSource.RemainPlayerView;
             this.DispenseToPlayer();
            
         }
