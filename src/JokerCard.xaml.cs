@@ -163,7 +163,7 @@ namespace FightsLandlordApp
 
         #region 设置该控件是否被点击选中
         /// <summary>
-        /// A selected card moves 20 px left, and deselecting it puts it back at 0. The whole
+        /// A selected card rises 20 px, and deselecting it puts it back at 0. The whole
         /// RenderTransform is replaced each time, so any other transform set on this control is
         /// lost.
         /// </summary>
@@ -172,11 +172,11 @@ namespace FightsLandlordApp
             IsSwitch = !IsSwitch;
             if (IsSwitch)
             {
-                RenderTransform = new CompositeTransform { TranslateX = -20 };
+                RenderTransform = new CompositeTransform { TranslateY = -20 };
             }
 
             else
-                RenderTransform = new CompositeTransform { TranslateX = 0 };
+                RenderTransform = new CompositeTransform { TranslateY = 0 };
         }
         #endregion
     }
