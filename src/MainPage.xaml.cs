@@ -76,6 +76,7 @@ namespace FightsLandlordApp
             // DealCard hands cards to the first three entries of DesksGame.Players, so at least
             // three players must already be seated.
             gameTable.DealCard();
+            game = gameTable;
            
             DealCardViewModel dealCardsViewmodelSource = Application.Current.Resources["DealCardViewModelDataSource"] as DealCardViewModel;
             dealCardsViewmodelSource.TotalCards = gameTable.TotalCards;
@@ -142,8 +143,22 @@ namespace FightsLandlordApp
             return result;
         }
 
+        /// <summary>
+        /// The local player becomes landlord and takes the three bottom cards into the hand.
+        /// ThreeCards is emptied, so a second click moves nothing.
+        /// </summary>
         private void snatch_Click(object sender, RoutedEventArgs e)
         {
+            Player landlord = GetCurrentPlayers()[0];
+            landlord.IsLandlord = true;
+            foreach (Card card in game.ThreeCards)
+            {
+                // Player1 is the local player's State since DealCard; the view model moves the
+                // card from the remain dock to the bottom dock when its State changes.
+                card.State = PlayerState.Player1;
+                landlord.CardPlayerSource.Add(card);
+            }
+            game.ThreeCards.Clear();
         }
     }
 }
