@@ -147,8 +147,8 @@ namespace FightsLandlordApp
         }
         /// <summary>
         /// Once the back is shown, the click and hover handlers are detached, so a face-down card
-        /// cannot be selected or highlighted. Nothing here attaches them again when IsBackShow
-        /// returns to false.
+        /// cannot be selected or highlighted. When IsBackShow returns to false (a bottom card taken
+        /// into the hand), they are attached again.
         /// </summary>
         void Refresh()
         {
@@ -157,6 +157,12 @@ namespace FightsLandlordApp
                 this.MouseLeftButtonDown-=UserControl_MouseLeftButtonDown;
                 LayoutRoot.MouseEnter -= LayoutRoot_MouseEnter;
                 LayoutRoot.MouseLeave -= LayoutRoot_MouseLeave;
+            }
+            else
+            {
+                this.MouseLeftButtonDown += UserControl_MouseLeftButtonDown;
+                LayoutRoot.MouseEnter += LayoutRoot_MouseEnter;
+                LayoutRoot.MouseLeave += LayoutRoot_MouseLeave;
             }
         }
         #endregion

@@ -109,7 +109,7 @@ namespace FightsLandlordApp
 
         /// <summary>
         /// A face-down card drops its click and hover handlers, so it can't be lifted or
-        /// highlighted.
+        /// highlighted; turned face up again (a bottom card taken into the hand), it gets them back.
         /// </summary>
         private void Refresh()
         {
@@ -118,6 +118,12 @@ namespace FightsLandlordApp
                 MouseLeftButtonDown -= UserControl_MouseLeftButtonDown;
                 LayoutRoot.MouseLeave -= LayoutRoot_MouseLeave;
                 LayoutRoot.MouseEnter -= LayoutRoot_MouseEnter;
+            }
+            else
+            {
+                MouseLeftButtonDown += UserControl_MouseLeftButtonDown;
+                LayoutRoot.MouseLeave += LayoutRoot_MouseLeave;
+                LayoutRoot.MouseEnter += LayoutRoot_MouseEnter;
             }
         }
 
