@@ -82,7 +82,7 @@ namespace FightsLandlordApp.Models
                 IsAllStart = true;
             }
             //Default Add Other People
-            for (int i = 0; i < MaxCount + 1 - Players.Count; i++)
+            for (int i = Players.Count; i < MaxCount; i++)
             {
                 int index = rand.Next(10);
                 Players.Add(new Player { PlayerName = "player" + index.ToString(), PlayerPhoto = Peoples[index] });
