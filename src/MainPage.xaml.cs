@@ -107,8 +107,8 @@ namespace FightsLandlordApp
 
         /// <summary>
         /// Slot 0 is the local player, found by matching PlayerID against the "Name" cookie. The
-        /// other players fill slot 1 and then slot 2. Slot 0 stays null when no ID matches,
-        /// including when the cookie is absent.
+        /// other players fill slot 1 and then slot 2. When no ID matches, including when the cookie
+        /// is absent, the players keep their seating order, so the first seated takes slot 0.
         /// </summary>
         private Player[] GetCurrentPlayers()
         {
@@ -140,6 +140,8 @@ namespace FightsLandlordApp
                     result[2] = player;
 
             }
+            if (result[0] == null)
+                players.CopyTo(result, 0);
             return result;
         }
 
