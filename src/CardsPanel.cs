@@ -26,10 +26,11 @@ namespace FightsLandlordApp
 
         protected override Size MeasureOverride(Size availableSize)
         {
-            // Each card gets the largest child size, unless the available size is finite, in which
-            // case it gets the available size. resultSize is kept for ArrangeOverride; with no
-            // children, the size from the last pass is returned.
+            // Each card gets the largest child size, no larger than the available size when that
+            // is finite. resultSize starts again from zero each pass and is kept for
+            // ArrangeOverride; with no children, the panel needs no space.
             Rect rcLayout = LayoutInformation.GetLayoutSlot(this);
+            resultSize = new Size(0, 0);
 
             //如果无子节点
             if (Children.Count < 1)
@@ -69,8 +70,8 @@ namespace FightsLandlordApp
             }
 
             //获取可预计的空间,高度和宽度未必相同
-            resultSize.Width = double.IsPositiveInfinity(availableSize.Width) ? resultSize.Width : availableSize.Width;
-            resultSize.Height = double.IsPositiveInfinity(availableSize.Height) ? resultSize.Height : availableSize.Height;
+            resultSize.Width = double.IsPositiveInfinity(availableSize.Width) ? resultSize.Width : Math.Min(resultSize.Width, availableSize.Width);
+            resultSize.Height = double.IsPositiveInfinity(availableSize.Height) ? resultSize.Height : Math.Min(resultSize.Height, availableSize.Height);
 
             //如果是水平的
             if (IsHorizontal)
