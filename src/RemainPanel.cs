@@ -27,8 +27,7 @@ namespace FightsLandlordApp
 
         }
         /// <summary>
-        /// This field persists between measure passes, so the largest child size seen in earlier
-        /// passes carries over.
+        /// Starts again from zero at each measure pass, so only the current children count.
         /// </summary>
         Size resultSize = new Size(0, 0);
         /// <summary>
@@ -41,6 +40,7 @@ namespace FightsLandlordApp
         protected override Size MeasureOverride(Size availableSize)
         {
 
+            resultSize = new Size(0, 0);
             if (Children.Count < 1)
                 return resultSize;
 
