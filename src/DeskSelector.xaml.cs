@@ -43,6 +43,8 @@ namespace FightsLandlordApp
                 story.Begin();
                 // Completed fires after the animation ends, so attaching the handler right after
                 // Begin still catches it.
+                // A second toggle checked while the animation runs must not add the handler twice.
+                story.Completed -= new EventHandler(story_Completed);
                 story.Completed += new EventHandler(story_Completed);
             }
         }
