@@ -41,9 +41,16 @@ namespace FightsLandlordApp.ViewModel
             set
             {
                 // Removing the handler before adding it keeps each card from being subscribed
-                // twice. A null value makes the foreach below throw.
+                // twice. A null value makes the foreach below throw. The old collection and its
+                // cards are let go, and every view already made reads the new collection.
                 if (totalCards != value)
                 {
+                    if (totalCards != null)
+                    {
+                        totalCards.CollectionChanged -= totalCards_CollectionChanged;
+                        foreach (var card in totalCards)
+                            card.PropertyChanged -= card_PropertyChanged;
+                    }
                     totalCards = value;
                     foreach (var card in totalCards)
                     {
@@ -51,6 +58,10 @@ namespace FightsLandlordApp.ViewModel
                         card.PropertyChanged += card_PropertyChanged;
                     }
                     totalCards.CollectionChanged += totalCards_CollectionChanged;
+                    if (currentPlayerSource != null) currentPlayerSource.Source = totalCards;
+                    if (secondPlayerSource != null) secondPlayerSource.Source = totalCards;
+                    if (thirdPlayerSource != null) thirdPlayerSource.Source = totalCards;
+                    if (remainSource != null) remainSource.Source = totalCards;
                     OnPropertyChanged("TotalCards");
 
                 }
