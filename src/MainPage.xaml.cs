@@ -22,8 +22,8 @@ namespace FightsLandlordApp
         ImageSource ClubsImage;
         ImageSource HeartsImage;
         ImageSource SpadesImage;
-        ImageSource DiamondsKImage;
-        ImageSource BringImage;
+        ImageSource DiamondsImage;
+        ImageSource SpringImage;
         ImageSource SummerImage;
         ImageSource AutumnImage;
         ImageSource WinterImage;
@@ -58,8 +58,8 @@ namespace FightsLandlordApp
             ClubsImage = Collection[0].image;
             HeartsImage = Collection[1].image;
             SpadesImage = Collection[2].image;
-            DiamondsKImage = Collection[3].image;
-            BringImage = Collection[4].image;
+            DiamondsImage = Collection[3].image;
+            SpringImage = Collection[4].image;
             SummerImage = Collection[5].image;
             AutumnImage = Collection[6].image;
             WinterImage = Collection[7].image;

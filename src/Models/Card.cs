@@ -29,8 +29,8 @@ namespace FightsLandlordApp.Models
         /// </summary>
         static ImageSource ClubsImage,HeartsImage,
                                         SpadesImage,
-                                        DiamondsKImage,
-                                        BringImage,
+                                        DiamondsImage,
+                                        SpringImage,
                                         SummerImage,
                                         AutumnImage,
                                         WinterImage,
@@ -49,8 +49,8 @@ namespace FightsLandlordApp.Models
             ClubsImage = itemsImages[0].image;
             HeartsImage=itemsImages[1].image;
             SpadesImage=itemsImages[2].image;
-            DiamondsKImage=itemsImages[3].image;
-            BringImage=itemsImages[4].image;
+            DiamondsImage=itemsImages[3].image;
+            SpringImage=itemsImages[4].image;
             SummerImage=itemsImages[5].image;
             AutumnImage=itemsImages[6].image;
             WinterImage=itemsImages[7].image;
@@ -177,14 +177,14 @@ namespace FightsLandlordApp.Models
                             card.BackgroundImage = ClubsImage;
                         break;
                     case Suit.Diamonds:
-                        card.CardSuit = DiamondsKImage;
+                        card.CardSuit = DiamondsImage;
                         
                         if (TheRank == Rank.Jack || (TheRank == Rank.Queen || TheRank == Rank.King))
                         {
-                            card.BackgroundImage = BringImage;
+                            card.BackgroundImage = SpringImage;
                         }
                         else
-                            card.BackgroundImage = DiamondsKImage;
+                            card.BackgroundImage = DiamondsImage;
                         break;
 
                     case Suit.Spades:
