@@ -72,14 +72,13 @@ namespace FightsLandlordApp
         }
         private void InitializationCards()
         {
-            CardsGame gameTable = new CardsGame();
+            game = new CardsGame();
             // DealCard hands cards to the first three entries of DesksGame.Players, so at least
             // three players must already be seated.
-            gameTable.DealCard();
-            game = gameTable;
+            game.DealCard();
            
             DealCardViewModel dealCardsViewmodelSource = Application.Current.Resources["DealCardViewModelDataSource"] as DealCardViewModel;
-            dealCardsViewmodelSource.TotalCards = gameTable.TotalCards;
+            dealCardsViewmodelSource.TotalCards = game.TotalCards;
             // Each view takes totalCards as its source on its first read, so the docks read them
             // here, after TotalCards is set. Slots 1 and 2 of DispenseToPlayer sit left and right.
             bottomDock.ItemsSource = dealCardsViewmodelSource.CurrentPlayerView;
