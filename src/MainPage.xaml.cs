@@ -42,12 +42,12 @@ namespace FightsLandlordApp
 
             // Loading the images also deals the cards and seats the players, which writes to named
             // controls, so InitializeComponent must run first.
-            InitailiztionImages();
+            InitializationImages();
 
             this.DataContext = this;
             
         }
-        private void InitailiztionImages()
+        private void InitializationImages()
         {
             //Initalized CardsImages
             CardImages cardImages = Application.Current.Resources["CardImages"] as CardImages;
@@ -94,14 +94,14 @@ namespace FightsLandlordApp
 
             players = DesksGame.Players;
 
-            Player[] selfPlayer = GetCurrentPlayers();
+            Player[] currentPlayers = GetCurrentPlayers();
             //Set Players
-            bottomImage.Source = selfPlayer[0].PlayerPhoto;
-            bottomName.Text = selfPlayer[0].PlayerName;
-            leftImage.Source = selfPlayer[1].PlayerPhoto;
-            leftName.Text = selfPlayer[1].PlayerName;
-            rightImage.Source = selfPlayer[2].PlayerPhoto;
-            rightName.Text = selfPlayer[2].PlayerName;
+            bottomImage.Source = currentPlayers[0].PlayerPhoto;
+            bottomName.Text = currentPlayers[0].PlayerName;
+            leftImage.Source = currentPlayers[1].PlayerPhoto;
+            leftName.Text = currentPlayers[1].PlayerName;
+            rightImage.Source = currentPlayers[2].PlayerPhoto;
+            rightName.Text = currentPlayers[2].PlayerName;
         }
 
         /// <summary>
