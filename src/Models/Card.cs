@@ -226,12 +226,12 @@ namespace FightsLandlordApp.Models
                     card.Height = 110d;
 
                 }
-                JokerCard card2 = cardUI as JokerCard;
-                if (card2 == null)
+                JokerCard jokerCard = cardUI as JokerCard;
+                if (jokerCard == null)
                 {
-                    card2 = new JokerCard();
-                    card2.Width = 75d;
-                    card2.Height = 110d;
+                    jokerCard = new JokerCard();
+                    jokerCard.Width = 75d;
+                    jokerCard.Height = 110d;
                 }
                 
                 
@@ -291,15 +291,15 @@ namespace FightsLandlordApp.Models
                         cardUI = card;
                         break;
                     case Rank.BlackJoker:
-                        card2.JokerText=BlackJokerText;
-                        card2.JokerImage = BlackJokerImage;
-                        cardUI = card2;
+                        jokerCard.JokerText=BlackJokerText;
+                        jokerCard.JokerImage = BlackJokerImage;
+                        cardUI = jokerCard;
                         break;
                     case Rank.RedJoker:
 
-                        card2.JokerText = RedJokerText;
-                        card2.JokerImage = RedJokerImage;
-                        cardUI = card2;
+                        jokerCard.JokerText = RedJokerText;
+                        jokerCard.JokerImage = RedJokerImage;
+                        cardUI = jokerCard;
                         break;
                 }
         }
