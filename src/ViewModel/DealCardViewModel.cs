@@ -76,16 +76,16 @@ namespace FightsLandlordApp.ViewModel
         {
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                foreach (Card person in e.NewItems)
+                foreach (Card card in e.NewItems)
                 {
-                    person.PropertyChanged += card_PropertyChanged;
+                    card.PropertyChanged += card_PropertyChanged;
                 }
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
-                foreach (Card person in e.OldItems)
+                foreach (Card card in e.OldItems)
                 {
-                    person.PropertyChanged -= card_PropertyChanged;
+                    card.PropertyChanged -= card_PropertyChanged;
                 }
             }
         }
