@@ -45,21 +45,21 @@ namespace FightsLandlordApp
                 //ListBoxItem包含Card,Card包含PlayingCard
 
 
-                ListBoxItem card = (ListBoxItem)child;
+                ListBoxItem item = (ListBoxItem)child;
 
                 // Every child must be a ListBoxItem whose DataContext is a Card, or these casts
                 // throw.
-                Card card_cast = (Card)card.DataContext;
+                Card card = (Card)item.DataContext;
 
                 // Face-down follows orientation: a vertical pile shows backs, a horizontal hand
                 // shows faces. Measuring therefore also disables mouse handling on piled cards.
-                if (card_cast.CardUI is PlayingCard)
+                if (card.CardUI is PlayingCard)
                 {
-                    ((PlayingCard)(card_cast.CardUI)).IsBackShow = !IsHorizontal;
+                    ((PlayingCard)(card.CardUI)).IsBackShow = !IsHorizontal;
                 }
-                else if (card_cast.CardUI is JokerCard)
+                else if (card.CardUI is JokerCard)
                 {
-                    ((JokerCard)(card_cast.CardUI)).IsBackShow = !IsHorizontal;
+                    ((JokerCard)(card.CardUI)).IsBackShow = !IsHorizontal;
                 }
 
                 //调用每个子节点的Measure
