@@ -25,7 +25,7 @@ namespace FightsLandlordApp
         /// Registered under the name "RankBrush", which the XAML binds to. The default red brush is
         /// one instance shared by every card that doesn't set its own.
         /// </summary>
-        public static readonly DependencyProperty RankColorProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty RankBrushProperty = DependencyProperty.Register(
             "RankBrush", typeof(Brush), typeof(PlayingCard), new PropertyMetadata(new SolidColorBrush(Colors.Red)));
 
         /// <summary>
@@ -37,8 +37,8 @@ namespace FightsLandlordApp
         //"扑克牌颜色"绑定到的就是这个属性(RankBrush)
         public Brush RankBrush
         {
-            get { return (Brush)GetValue(RankColorProperty); }
-            set { SetValue(RankColorProperty, value); }
+            get { return (Brush)GetValue(RankBrushProperty); }
+            set { SetValue(RankBrushProperty, value); }
         }
 
         public PlayingCard()
