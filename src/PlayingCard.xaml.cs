@@ -96,8 +96,7 @@ namespace FightsLandlordApp
 
         private static void OnBackChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            var baseCard = (PlayingCard)sender;
-            baseCard.Refresh();
+            ((PlayingCard)sender).Refresh();
         }
 
         //是否垂直位移20
