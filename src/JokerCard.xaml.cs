@@ -45,7 +45,7 @@ namespace FightsLandlordApp
             // Refresh.
             IsBackShowProperty =
            DependencyProperty.Register("IsBackShow", typeof(bool), typeof(JokerCard), new PropertyMetadata
-               ((bool)false, new PropertyChangedCallback(JokerCard.OnBackChanged)));
+               (false, new PropertyChangedCallback(JokerCard.OnBackChanged)));
         }
         #endregion
 
