@@ -12,12 +12,11 @@ namespace FightsLandlordApp
         public DeskSelector()
         {
             InitializeComponent();
-            Home mainPage = Application.Current.RootVisual as Home;
+            Home home = Application.Current.RootVisual as Home;
 
             // The root visual's DataContext is expected to be a Player array. Any other value
             // makes "as" yield null, and content then binds to nothing.
-            FightsLandlordApp.Models.Player[] selfPlayer = (mainPage as FrameworkElement).DataContext as FightsLandlordApp.Models.Player[];
-            (content as FrameworkElement).DataContext = selfPlayer;
+            content.DataContext = home.DataContext as FightsLandlordApp.Models.Player[];
         }
         /// <summary>
         /// Judge You Are choose Waht People Selected,if Any Selected go to the Next Page.
@@ -51,10 +50,10 @@ namespace FightsLandlordApp
 
         void story_Completed(object sender, EventArgs e)
         {
-            Home mainPage = Application.Current.RootVisual as Home;
+            Home home = Application.Current.RootVisual as Home;
             // Navigation waits for the closing animation so that the animation can be seen before
             // MainPage replaces this view.
-            mainPage.mainContent.Source =
+            home.mainContent.Source =
                new Uri("/MainPage", UriKind.Relative);
         }
 
