@@ -16,22 +16,22 @@ namespace FightsLandlordApp.Models
         /// The static constructor runs before the first use of DesksGame. It needs the CardImages
         /// application resource and reads avatars from slots 8 to 17.
         /// </summary>
-        static ImageSource[] Peoples;
+        static ImageSource[] PlayerPhotos;
         static DesksGame()
         {
             players = new List<Player>();
             CardImages images = Application.Current.Resources["CardImages"] as CardImages;
-            Peoples = new ImageSource[10];
-            Peoples[0] = images.Collection[8].image;
-            Peoples[1] = images.Collection[9].image;
-            Peoples[2] = images.Collection[10].image;
-            Peoples[3] = images.Collection[11].image;
-            Peoples[4] = images.Collection[12].image;
-            Peoples[5] = images.Collection[13].image;
-            Peoples[6] = images.Collection[14].image;
-            Peoples[7] = images.Collection[15].image;
-            Peoples[8] = images.Collection[16].image;
-            Peoples[9] = images.Collection[17].image;
+            PlayerPhotos = new ImageSource[10];
+            PlayerPhotos[0] = images.Collection[8].image;
+            PlayerPhotos[1] = images.Collection[9].image;
+            PlayerPhotos[2] = images.Collection[10].image;
+            PlayerPhotos[3] = images.Collection[11].image;
+            PlayerPhotos[4] = images.Collection[12].image;
+            PlayerPhotos[5] = images.Collection[13].image;
+            PlayerPhotos[6] = images.Collection[14].image;
+            PlayerPhotos[7] = images.Collection[15].image;
+            PlayerPhotos[8] = images.Collection[16].image;
+            PlayerPhotos[9] = images.Collection[17].image;
         }
         private int MaxCount = 3;
         public DesksGame(int deskID)
@@ -70,7 +70,7 @@ namespace FightsLandlordApp.Models
                 // Next(10) yields 0 to 9, which matches the ten avatars. Names and photos can
                 // repeat between players.
                 int index = rand.Next(10);
-                Player player = new Player { PlayerName = "player" + index.ToString(), PlayerPhoto = Peoples[index] };
+                Player player = new Player { PlayerName = "player" + index.ToString(), PlayerPhoto = PlayerPhotos[index] };
                 // The local player's ID goes into the cookie so that MainPage can find this player
                 // again.
                 this.SetCookie(player.PlayerID);
@@ -85,7 +85,7 @@ namespace FightsLandlordApp.Models
             for (int i = Players.Count; i < MaxCount; i++)
             {
                 int index = rand.Next(10);
-                Players.Add(new Player { PlayerName = "player" + index.ToString(), PlayerPhoto = Peoples[index] });
+                Players.Add(new Player { PlayerName = "player" + index.ToString(), PlayerPhoto = PlayerPhotos[index] });
             }
         }
         void SetCookie(Guid guid)
